@@ -47,8 +47,8 @@ public class ResolutionAdapter : MonoBehaviour
 			{
 				// Long side over short side, so portrait and landscape give the same ratio, always
 				// at least 1.
-				float rWidth = ((float)Mathf.Max(Screen.width, Screen.height))
-						/ (float)Mathf.Min(Screen.width, Screen.height);
+				float rWidth = (float)Mathf.Max(Screen.width, Screen.height)
+						/ Mathf.Min(Screen.width, Screen.height);
 				// Each bound sits a little above its nominal ratio; e.g. 1280x800 gives 1.6, at or
 				// under 1.61, so 16x10.
 				if (rWidth <= 1.343334f) // 4/3 = 1.333
