@@ -47,23 +47,23 @@ public class ResolutionAdapter : MonoBehaviour
 			{
 				// Long side over short side, so portrait and landscape give the same ratio, always
 				// at least 1.
-				float rWidth = (float)Mathf.Max(Screen.width, Screen.height)
+				float ratio = (float)Mathf.Max(Screen.width, Screen.height)
 						/ Mathf.Min(Screen.width, Screen.height);
 				// Each bound sits a little above its nominal ratio; e.g. 1280x800 gives 1.6, at or
 				// under 1.61, so 16x10.
-				if (rWidth <= 1.343334f) // 4/3 = 1.333
+				if (ratio <= 1.343334f) // 4/3 = 1.333
                     _resolution = Resolution.Screen4x3;
-                else if (rWidth <= 1.464546f) // 16/11 = 1.455
+                else if (ratio <= 1.464546f) // 16/11 = 1.455
                     _resolution = Resolution.Screen16x11;
-                else if (rWidth <= 1.51f) // 3/2 = 1.5
+                else if (ratio <= 1.51f) // 3/2 = 1.5
                     _resolution = Resolution.Screen3x2;
-                else if(rWidth <= 1.61f) // 16/10 = 1.6
+                else if(ratio <= 1.61f) // 16/10 = 1.6
                     _resolution = Resolution.Screen16x10;
-				else if(rWidth <= 1.676667f) // 5/3 = 1.666
+				else if(ratio <= 1.676667f) // 5/3 = 1.666
 					_resolution = Resolution.Screen5x3;
-				else if(rWidth <= 1.72) // 1024/600 = 1.7066
+				else if(ratio <= 1.72) // 1024/600 = 1.7066
 					_resolution = Resolution.Screen1024x600;
-				else if (rWidth <= 1.787778f) // 16/9 = 1.77
+				else if (ratio <= 1.787778f) // 16/9 = 1.77
 					_resolution = Resolution.Screen16x9;
 				else
 					_resolution = Resolution.Other;
